@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of the studio's components.
+/// </summary>
+public class TorriMexBehaviour : PlayMotionBehaviour
+{
+}
