@@ -72,7 +72,7 @@ public class CustomEveryplay : MenuBaseScreen
         Everyplay.UploadDidComplete += UploadDidComplete;
     }
 
-    private void Destroy()
+    private void OnDestroy()
     {
         Everyplay.RecordingStarted -= RecordingStarted;
         Everyplay.RecordingStopped -= RecordingStopped;
