@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.SocialPlatforms.GameCenter;
 
 public class CustomGCManager : PlayMotionBehaviour
 {
@@ -61,10 +62,12 @@ public class CustomGCManager : PlayMotionBehaviour
 	}
 
 	public static void Authenticate(){
-		
+		Social.localUser.Authenticate (success => Debug.Log ("Game Center sign-in: " + success));
 	}
 
 	public static string GetGCUserName(){
+		if (Social.localUser.authenticated)
+			return Social.localUser.userName;
 		return string.Empty;
 	}
 
@@ -101,6 +104,7 @@ public class CustomGCManager : PlayMotionBehaviour
 	
 	public static void ReportAchievement (string id, double progress)
 	{
+		Social.ReportProgress (id, progress, success => {});
 		// The stored list is "~"-separated ids; with no list yet, the new id alone becomes the
 		// list.
 		string incompletedAchList = id;
@@ -140,13 +144,20 @@ public class CustomGCManager : PlayMotionBehaviour
 	}
 
 	public static void ShowAchivements(){
+		Social.ShowAchievementsUI ();
 	}
 	
 	public static void ResetAllAchievements(){
+		GameCenterPlatform.ResetAllAchievements (success => {});
 	}
 
 	public static void LoadCompletedAchievements(){
-		
+		// Each completed achievement is recorded in the completed list.
+		Social.LoadAchievements (achievements => {
+			foreach (var achievement in achievements)
+				if (achievement.completed)
+					ReportAchievement (achievement.id, 100);
+		});
 	}
 
 	public static void RePostPreviouslyFailedCompletedAchievements(){
