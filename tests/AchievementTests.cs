@@ -8,6 +8,14 @@ public class AchievementTests : SceneTest
     public void PlayGamesPromptsOnceTwoSecondsAfterStart()
     {
         FTUE.Instance.IsFTUEComplete = true;
+        Application.internetReachability = NetworkReachability.NotReachable;
+        Load();
+        Run("frame 2");
+        Assert.Empty(Calls("PlayGameServices"));
+        Assert.False(PlayerPrefs.HasKey("AskForGPPermission"));
+
+        Player.Quit();
+        Application.internetReachability = NetworkReachability.ReachableViaCarrierDataNetwork;
         Load();
         Assert.Equal(1, PlayerPrefs.GetInt("AskForGPPermission"));
         Run("frame 1");

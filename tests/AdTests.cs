@@ -7,6 +7,8 @@ public class AdTests : SceneTest
     public void GameSceneWakesAndStartsEachComponent()
     {
         Load();
+        Assert.All(new[] { "MenuController", "UserDataScreen", "CustomAppLovin", "CustomBee7", "Bee7GameWallPlugin", "CustomEveryplay", "Everyplay", "CustomFlurryManager", "CustomFlurryEventListener", "CustomGCManager", "CustomGPManager", "CustomUpsightManager", "UpsightManager", "CustomUpsightEventListener", "InAppPurchase" },
+            name => Assert.True(GameObject.Find(name)));
         Assert.Equal(new[]
         {
             "Bee7GameWallUnityBridge.getInstance()",

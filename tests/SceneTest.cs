@@ -22,6 +22,7 @@ public abstract class SceneTest
         AudioListener.volume = 1;
         AppLovin.PreloadedInterstitialIsVideo = false;
         Everyplay.Supported = Everyplay.RecordingSupported = true;
+        Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
     }
 
     protected static void Load(params string[] args)
