@@ -42,16 +42,21 @@ public static class AppLovin
         SdkLog.Add("AppLovin.PreloadInterstitial");
     }
 
+    static bool Preloaded()
+    {
+        return SdkLog.Latest("AppLovin.PreloadInterstitial", "AppLovin.ShowInterstitial");
+    }
+
     public static bool HasPreloadedInterstitial()
     {
         SdkLog.Add("AppLovin.HasPreloadedInterstitial");
-        return SdkLog.Latest("AppLovin.PreloadInterstitial", "AppLovin.ShowInterstitial");
+        return Preloaded();
     }
 
     public static bool IsPreloadedInterstitialVideo()
     {
         SdkLog.Add("AppLovin.IsPreloadedInterstitialVideo");
-        return PreloadedInterstitialIsVideo && SdkLog.Latest("AppLovin.PreloadInterstitial", "AppLovin.ShowInterstitial");
+        return PreloadedInterstitialIsVideo && Preloaded();
     }
 
     public static void ShowInterstitial()

@@ -16,6 +16,14 @@ namespace UnityEngine
             return GameObject.live.SelectMany(g => g.components).ToArray();
         }
 
+        static void Broadcast(string message, object value = null)
+        {
+            foreach (Component component in Components())
+            {
+                component.Send(message, value);
+            }
+        }
+
         /// <summary>Advances game time, sends Start (once), Update, due Invokes and OnGUI, then clears the input.</summary>
         public static void Frame(float seconds)
         {
@@ -25,10 +33,7 @@ namespace UnityEngine
                 component.started = true;
                 component.Send("Start");
             }
-            foreach (Component component in Components())
-            {
-                component.Send("Update");
-            }
+            Broadcast("Update");
             foreach (var invoke in invokes.Where(i => i.due <= Time.time).ToArray())
             {
                 invokes.Remove(invoke);
@@ -37,10 +42,7 @@ namespace UnityEngine
                     invoke.target.Send(invoke.method);
                 }
             }
-            foreach (Component component in Components())
-            {
-                component.Send("OnGUI");
-            }
+            Broadcast("OnGUI");
             keysUp.Clear();
             clicks.Clear();
         }
@@ -57,19 +59,13 @@ namespace UnityEngine
 
         public static void Pause(bool paused)
         {
-            foreach (Component component in Components())
-            {
-                component.Send("OnApplicationPause", paused);
-            }
+            Broadcast("OnApplicationPause", paused);
         }
 
         public static void LoadLevel(int level)
         {
             GameObject.live.Where(g => !g.persistent).ToList().ForEach(g => g.Destroy());
-            foreach (Component component in Components())
-            {
-                component.Send("OnLevelWasLoaded", level);
-            }
+            Broadcast("OnLevelWasLoaded", level);
         }
 
         /// <summary>UnitySendMessage: how an SDK's native side reaches a script.</summary>
