@@ -35,7 +35,7 @@ public class CustomAppLovin : MonoBehaviour
             // amount or fewer than three fields throws.
             char[] spliter = { '|' };
             string[] arr = ev.Split(spliter);
-            double reward = (double)System.Double.Parse(arr[1]);
+            double reward = (double)System.Double.Parse(arr[1], System.Globalization.CultureInfo.InvariantCulture);
             string rewardName = arr[2];
             if (rewardName == "Gems")
             {

@@ -35,6 +35,7 @@ public class CustomBee7 : MonoBehaviour, Bee7GameWallPlugin.IEventListener
 	    }
         catch(Exception e)
 	    {
+	        Debug.Log("Bee7 reward not granted: " + e.Message);
 	    }
 	}
 

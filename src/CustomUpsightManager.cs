@@ -17,6 +17,12 @@ public class CustomUpsightManager : TorriMexBehaviour
 	string iosAppSecret = string.Empty;
 	string iosAPIKey = string.Empty;
 	
+	// Kontagent's key for the platform the build runs on.
+	string APIKey
+	{
+		get { return Application.platform == RuntimePlatform.IPhonePlayer ? iosAPIKey : androidAPIKey; }
+	}
+	
 	void Awake()
 	{
 		// Runs the first-launch bookkeeping before the genuineness check in Start, so
@@ -88,7 +94,11 @@ public class CustomUpsightManager : TorriMexBehaviour
 		
 		Init();
 		
-		if(Globals.isAmazonBuild)
+		if(Application.platform == RuntimePlatform.IPhonePlayer)
+		{
+			Upsight.init(iosAppToken, iosAppSecret, null);
+		}
+		else if(Globals.isAmazonBuild)
 		{
 			Upsight.init(androidAppToken, androidAppSecret, null);
 		}
@@ -104,7 +114,7 @@ public class CustomUpsightManager : TorriMexBehaviour
 			Upsight.registerForPushNotifications();
 		}
 		
-		KontagentBinding.startSession(androidAPIKey, false);
+		KontagentBinding.startSession(APIKey, false);
 		
 	}
 	
@@ -192,7 +202,7 @@ public class CustomUpsightManager : TorriMexBehaviour
 		// session.
 		if(!pauseStatus){
 			Upsight.requestAppOpen();
-			KontagentBinding.startSession(androidAPIKey, false);	
+			KontagentBinding.startSession(APIKey, false);	
 		}
 		else {
 			KontagentBinding.stopSession();

@@ -40,6 +40,15 @@ public class AnalyticsTests : SceneTest
             "Upsight.requestAppOpen()",
             "KontagentBinding.startSession(DEV_ANDROID_API_KEY, False)",
         }, SdkLog.Calls.FindAll(c => c.StartsWith("Upsight") || c.StartsWith("Kontagent")));
+
+        Player.Quit();
+        SdkLog.Calls.Clear();
+        Application.platform = RuntimePlatform.IPhonePlayer;
+        Load();
+        Run("pause", "resume");
+        Assert.Equal("Upsight.init(DEV_IOS_APP_TOKEN, DEV_IOS_APP_SECRET, )", Calls("Upsight.init")[0]);
+        Assert.Equal(new[] { "KontagentBinding.startSession(DEV_IOS_API_KEY, False)", "KontagentBinding.startSession(DEV_IOS_API_KEY, False)" },
+            Calls("KontagentBinding.startSession"));
     }
 
     [Fact]

@@ -23,6 +23,7 @@ public abstract class SceneTest
         AppLovin.PreloadedInterstitialIsVideo = false;
         Everyplay.Supported = Everyplay.RecordingSupported = true;
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        Application.platform = RuntimePlatform.Android;
     }
 
     protected static void Load(params string[] args)

@@ -121,8 +121,15 @@ namespace UnityEngine
         ReachableViaLocalAreaNetwork,
     }
 
+    public enum RuntimePlatform
+    {
+        Android,
+        IPhonePlayer,
+    }
+
     public static class Application
     {
+        public static RuntimePlatform platform = RuntimePlatform.Android;
         public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
     }
 }
