@@ -47,7 +47,7 @@ namespace UnityEngine
     {
         public bool authenticated
         {
-            get { return SdkLog.Calls.Contains("Social.localUser.Authenticate()"); }
+            get { return SdkLog.Latest("Social.localUser.Authenticate"); }
         }
 
         public string userName
