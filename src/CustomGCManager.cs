@@ -9,7 +9,7 @@ public class CustomGCManager : PlayMotionBehaviour
 	/// Maps image keys to numeric ids; entry NN maps to 72800 + NN, e.g. "t_ACHIECOL_IMG_07" to
 	/// 72807.
 	/// </summary>
-	static Dictionary<string, int> sk = new Dictionary<string, int>(){{"t_ACHIECOL_IMG_01", 72801},
+	static Dictionary<string, int> achievementImageIds = new Dictionary<string, int>(){{"t_ACHIECOL_IMG_01", 72801},
 																						{"t_ACHIECOL_IMG_02", 72802},
 																						{"t_ACHIECOL_IMG_03", 72803},
 																						{"t_ACHIECOL_IMG_04", 72804},

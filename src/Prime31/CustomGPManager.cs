@@ -16,7 +16,7 @@ namespace Prime31{
 		/// <summary>
 		/// Same image-key table as in CustomGCManager; entry NN maps to 72800 + NN.
 		/// </summary>
-		static Dictionary<string, int> sl = new Dictionary<string, int>(){{"t_ACHIECOL_IMG_01", 72801},
+		static Dictionary<string, int> achievementImageIds = new Dictionary<string, int>(){{"t_ACHIECOL_IMG_01", 72801},
 																						{"t_ACHIECOL_IMG_02", 72802},
 																						{"t_ACHIECOL_IMG_03", 72803},
 																						{"t_ACHIECOL_IMG_04", 72804},
