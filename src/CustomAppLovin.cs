@@ -33,9 +33,8 @@ public class CustomAppLovin : MonoBehaviour
             // The reward payload is pipe-separated: field 1 is the amount and field 2 is the
             // currency name. For example, "REWARDAPPROVEDINFO|5|Gems" grants 5 gems. A non-numeric
             // amount or fewer than three fields throws.
-            char[] spliter = { '|' };
-            string[] arr = ev.Split(spliter);
-            double reward = (double)System.Double.Parse(arr[1], System.Globalization.CultureInfo.InvariantCulture);
+            string[] arr = ev.Split('|');
+            double reward = System.Double.Parse(arr[1], System.Globalization.CultureInfo.InvariantCulture);
             string rewardName = arr[2];
             if (rewardName == "Gems")
             {

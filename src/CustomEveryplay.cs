@@ -97,8 +97,7 @@ public class CustomEveryplay : MenuBaseScreen
     {
         get
         {
-            bool isSupported = Everyplay.IsSupported();
-            return isSupported;
+            return Everyplay.IsSupported();
         }
     }
 
@@ -106,8 +105,7 @@ public class CustomEveryplay : MenuBaseScreen
     {
         get
         {
-            bool isRecordingSupported = Everyplay.IsRecordingSupported();
-            return isRecordingSupported;
+            return Everyplay.IsRecordingSupported();
         }
     }
 
