@@ -10,6 +10,8 @@ namespace UnityEngine
 {
     public static class Social
     {
+        const string ReportProgressCall = "Social.ReportProgress";
+
         public static readonly LocalUser localUser = new LocalUser();
 
         public static void ShowAchievementsUI()
@@ -19,7 +21,7 @@ namespace UnityEngine
 
         public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
         {
-            SdkLog.Add("Social.ReportProgress", achievementID, progress);
+            SdkLog.Add(ReportProgressCall, achievementID, progress);
             callback(true);
         }
 
@@ -29,8 +31,8 @@ namespace UnityEngine
             SdkLog.Add("Social.LoadAchievements");
             int reset = SdkLog.Calls.FindLastIndex(c => c.StartsWith("GameCenterPlatform.ResetAllAchievements("));
             callback(SdkLog.Calls.Skip(reset + 1)
-                .Where(c => c.StartsWith("Social.ReportProgress("))
-                .Select(c => c.Substring(22, c.Length - 23).Split(", "))
+                .Where(c => c.StartsWith(ReportProgressCall + "("))
+                .Select(c => c[(ReportProgressCall.Length + 1)..^1].Split(", "))
                 .GroupBy(a => a[0])
                 .Select(g => (IAchievement)new Achievement { id = g.Key, completed = double.Parse(g.Last()[1], CultureInfo.InvariantCulture) >= 100 })
                 .ToArray());
